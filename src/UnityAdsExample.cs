@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class UnityAdsExample : MonoBehaviour {
+	[SerializeField] bool testMode = false;
+	[SerializeField] string androidGameId = "YOUR_ANDROID_GAME_ID";
+	[SerializeField] string iosGameId = "YOUR_IOS_GAME_ID";
+
+	void Start () {
+		string gameId = null;
+      
+		#if UNITY_IOS
+		gameId = iosGameId;
+		#elif UNITY_ANDROID
+		gameId = androidGameId;
+		#endif
+
+		if (Advertisement.isSupported && !Advertisement.isInitialized) {
+			Advertisement.Initialize (gameId, testMode);
+		}
+
+
+	}
+}
