@@ -364,13 +364,13 @@ public class failscene : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Home goes through the "Loading" scene with NewLoading.LevelName, not through LoadingScene
+	/// Home goes through the "Loading" scene with Loading.LevelToGo, not through LoadingScene
 	/// and StaticVariables.
 	/// </summary>
 	public void Home()
 	{
 		
-		NewLoading.LevelName="Menu";
+		Loading.LevelToGo="Menu";
 		Application.LoadLevel("Loading");
 	}
 }

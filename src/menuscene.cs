@@ -28,8 +28,8 @@ public class menuscene : MonoBehaviour {
 
 	public void Home()
 	{
-		// Home uses the separate "Loading" scene, which reads NewLoading.LevelName.
-		NewLoading.LevelName="Menu";
+		// Home uses the separate "Loading" scene, which reads Loading.LevelToGo.
+		Loading.LevelToGo="Menu";
 		Application.LoadLevel("Loading");
 	}
 

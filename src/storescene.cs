@@ -56,7 +56,7 @@ public class storescene : MonoBehaviour {
 	public void Home()
 	{
 		// Routed through the "Loading" scene like the other Home buttons.
-		NewLoading.LevelName="Menu";
+		Loading.LevelToGo="Menu";
 		Application.LoadLevel("Loading");
 	}
 }

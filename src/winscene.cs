@@ -24,7 +24,7 @@ public class winscene : MonoBehaviour {
 
 	public void Home()
 	{
-		NewLoading.LevelName="Menu";
+		Loading.LevelToGo="Menu";
 		Application.LoadLevel("Loading");
 	}
 }
