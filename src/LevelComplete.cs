@@ -25,7 +25,7 @@ public class LevelComplete : MonoBehaviour {
 	private float buildTexPageHeight = 800;
 	void Start () {
 		Time.timeScale = 1;
-		// Reads the "Level" key, not the "currentlevel" key that GameManager uses.
+		// Reads the "Level" key, which is stored beside the "currentlevel" key that GameManager uses.
 		CurrentLevel = PlayerPrefs.GetInt("Level");
 		NextLevel = CurrentLevel + 1;
 		// Multiplier is 1 to 19 because the int max is excluded; level 2 yields 20 to 380.
@@ -83,6 +83,7 @@ public class LevelComplete : MonoBehaviour {
 			{
 				Loading.intoGame = true;
 				PlayerPrefs.SetInt ("Level", NextLevel);
+				PlayerPrefs.SetInt ("currentlevel", NextLevel);
 				Loading.LevelToGo = "Level" + NextLevel.ToString ();
 				Application.LoadLevel ("Loading");
 			}
@@ -103,12 +104,10 @@ public class LevelComplete : MonoBehaviour {
 			}
 			if (Achieve.GetScreenRect().Contains(Input.mousePosition))
 			{
-				// Nested under Achieve, this link runs only when a tap lies inside both Achieve
-				// and MGames.
-				if (MGames.GetScreenRect().Contains(Input.mousePosition))
-				{
-					Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.moregames&hl=en");
-				}
+			}
+			if (MGames.GetScreenRect().Contains(Input.mousePosition))
+			{
+				Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.moregames&hl=en");
 			}
 		
 		}

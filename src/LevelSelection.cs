@@ -31,9 +31,9 @@ public class LevelSelection : MonoBehaviour {
 		GuiTextureSizer(Back, 83, 84);
 		GuiTextureSizer(Title, 491, 95);
 		// Guarantees at least level 1 can be picked on a first run.
-		if(PlayerPrefs.GetInt("LevelsUnlocked")<=0)
+		if(PlayerPrefs.GetInt("UnlockedLevels")<=0)
 		{
-			PlayerPrefs.SetInt("LevelsUnlocked",1);
+			PlayerPrefs.SetInt("UnlockedLevels",1);
 		}
 		FadeColor = Continue.color;
 		Invoke ("LevelComAd", 0.45f);
@@ -69,7 +69,7 @@ public class LevelSelection : MonoBehaviour {
 				}
 				// Locked levels show the padlock and dim Continue to alpha 0.2; unlocked ones use
 				// 0.5.
-				if (CurrentIndex <= PlayerPrefs.GetInt("LevelsUnlocked")) {
+				if (CurrentIndex <= PlayerPrefs.GetInt("UnlockedLevels")) {
 						LevelLock.enabled = false;
 						FadeColor.a = 0.5f;
 						Continue.color=FadeColor;
@@ -93,8 +93,9 @@ public class LevelSelection : MonoBehaviour {
 			if (PrevButton.GetScreenRect ().Contains (Input.mousePosition)) {
 					CurrentIndex = CurrentIndex - 1;
 			}
-			if(HiddenSelector.GetScreenRect().Contains (Input.mousePosition) && CurrentIndex <= PlayerPrefs.GetInt("LevelsUnlocked")){
+			if(HiddenSelector.GetScreenRect().Contains (Input.mousePosition) && CurrentIndex <= PlayerPrefs.GetInt("UnlockedLevels")){
 					PlayerPrefs.SetInt("Level", CurrentIndex);
+					PlayerPrefs.SetInt("currentlevel", CurrentIndex);
 					// This scene name is built lowercase as "level" plus the index, unlike "Level"
 					// in the results screen.
 					Loading.LevelToGo = "level" + CurrentIndex.ToString();
