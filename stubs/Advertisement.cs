@@ -9,7 +9,10 @@ namespace UnityEngine.Advertisements
             get { return true; }
         }
 
-        public static bool isInitialized { get; private set; }
+        /// <summary>
+        /// Set by Initialize; a test may clear it.
+        /// </summary>
+        public static bool isInitialized { get; set; }
 
         public static string gameId { get; private set; }
 
