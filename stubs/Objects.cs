@@ -178,8 +178,7 @@ namespace UnityEngine
 
     public enum Space
     {
-        World,
-        Self
+        World
     }
 
     public class Transform : Component
@@ -204,7 +203,7 @@ namespace UnityEngine
 
         public void Translate(Vector3 translation, Space relativeTo)
         {
-            position = position + (relativeTo == Space.World ? translation : TransformDirection(translation));
+            position = position + translation;
         }
 
         public void Rotate(Vector3 eulers)

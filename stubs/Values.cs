@@ -24,11 +24,6 @@ namespace UnityEngine
         {
             return new Vector2(v.x, v.y);
         }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ")";
-        }
     }
 
     public struct Vector3
@@ -218,11 +213,6 @@ namespace UnityEngine
         public static Color yellow
         {
             get { return new Color(1, 0.92f, 0.016f, 1); }
-        }
-
-        public override string ToString()
-        {
-            return "RGBA(" + r + ", " + g + ", " + b + ", " + a + ")";
         }
     }
 
