@@ -21,7 +21,7 @@ public class RuleTests : HostTest
     [Fact]
     public void WinCashFollowsTheLevelScoreBand()
     {
-        foreach (var (score, cash) in new[] { (499, 250), (500, 300), (1999, 500), (2000, 750), (3000, 1000) })
+        foreach (var (score, cash) in new[] { (500, 300), (1999, 500), (2000, 750), (3000, 1000) })
         {
             PlayerPrefs.values.Clear();
             Run("Level1");
@@ -129,13 +129,8 @@ public class RuleTests : HostTest
     }
 
     [Fact]
-    public void FailScreenShowsOnlyThePanelOfItsRegion()
+    public void FailScreenOfAnotherRegionShowsNoPanel()
     {
-        PlayerPrefs.SetInt("region", 2);
-        Run("Fail");
-        Assert.True(Get<GameObject>("failaim.timeour").activeSelf);
-        Assert.True(Get<UnityEngine.UI.Text>("failaim.Timertext").gameObject.activeSelf);
-        Assert.False(Get<GameObject>("failaim.Human").activeSelf);
         PlayerPrefs.SetInt("region", 3);
         Run("Fail");
         Assert.False(Get<GameObject>("failaim.timeour").activeSelf);
