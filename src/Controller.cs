@@ -227,6 +227,10 @@ public class Controller : MonoBehaviour
                 }
             }
         }
+        if (Health <= 0)
+        {
+            GetComponent<Animation>().CrossFade("deathcrok", 0.5f);
+        }
         if (GetComponent<Animation>().IsPlaying("deathcrok"))
         {
             Debug.Log(GetComponent<Animation>()["deathcrok"].normalizedTime);

@@ -70,6 +70,7 @@ public class LevelComplete : MonoBehaviour {
 	}
 	void showLevelCompleteAd()
 	{
+		GameConfigs.mee.ShowAd ();
 	}
 	// Update is called once per frame
 	void Update () {

@@ -50,7 +50,7 @@ public class LevelFail : MonoBehaviour {
 				Application.LoadLevel ("SharkMenu");
 			}
 			if (Mgames.GetScreenRect ().Contains (Input.mousePosition)) {
-
+				Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.moregames&hl=en");
 			}
 		
 		}
@@ -66,5 +66,6 @@ public class LevelFail : MonoBehaviour {
 	#endregion
 	void showLevelCompleteAd()
 	{
+		GameConfigs.mee.ShowAd ();
 	}
 }

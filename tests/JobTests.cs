@@ -241,12 +241,14 @@ public class JobTests : HostTest
         PlayerPrefs.SetInt("Level", 2);
         PlayerPrefs.SetInt("LevelScore", 100);
         PlayerPrefs.SetInt("TotalScore", 1000);
+        Run("Menu");
         Run("LevelComplete", "wait 0.6");
         int bonus = PlayerPrefs.GetInt("TotalScore") - 1100;
         Assert.True(bonus % 20 == 0 && bonus >= 20 && bonus <= 380, "bonus " + bonus);
         Assert.Equal("Bonus           : " + bonus, Text("LevelComplete.BonusScore"));
         Assert.Contains("At Leadboard", Do("tap LevelComplete.LBoard"));
         Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.example.moregames&hl=en", Do("tap LevelComplete.MGames"));
+        Assert.Contains("Advertisement shown", Do("wait 1.9"));
         Assert.Equal(new[] { "Level2" }, Opened(Do("tap LevelComplete.Replay", "wait 0.1")));
         Assert.Equal(new[] { "LevelComplete", "Sharkselection" }, Opened(Run("LevelComplete", "wait 0.6", "tap LevelComplete.Home", "wait 0.1")));
         string printed = Run("LevelComplete", "wait 0.6", "tap LevelComplete.NextButton", "wait 1.1");
@@ -256,9 +258,12 @@ public class JobTests : HostTest
     }
 
     [Fact]
-    public void LevelFailRetriesTheStoredLevelAndGoesHome()
+    public void LevelFailRetriesTheStoredLevelOpensMoreGamesAndGoesHome()
     {
         PlayerPrefs.SetInt("Level", 4);
+        Run("Menu");
+        Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.example.moregames&hl=en", Run("LevelFail", "wait 0.6", "tap LevelFail.Mgames"));
+        Assert.Contains("Advertisement shown", Do("wait 1.95"));
         Assert.Equal(new[] { "LevelFail", "Level4" }, Opened(Run("LevelFail", "wait 0.6", "tap LevelFail.RetryButton", "wait 0.1")));
         Assert.Equal(new[] { "LevelFail", "SharkMenu" }, Opened(Run("LevelFail", "wait 0.6", "tap LevelFail.Home", "wait 0.1")));
     }

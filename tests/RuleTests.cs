@@ -59,6 +59,14 @@ public class RuleTests : HostTest
     }
 
     [Fact]
+    public void FiveBulletsEndTheLevelInLevelFail()
+    {
+        Run("Level2", "collide Bullet", "collide Bullet", "collide Bullet", "collide Bullet");
+        Assert.Empty(Opened(Do("wait 1.5")));
+        Assert.Equal(new[] { "LevelFail" }, Opened(Do("collide Bullet", "wait 1.5")));
+    }
+
+    [Fact]
     public void TaskTextShowsForOneSecondAfterTwo()
     {
         PlayerPrefs.SetInt("currentlevel", 2);
