@@ -51,6 +51,10 @@ public static class Host
                 case "click":
                     Click(words[1], words.Length > 2 ? string.Join(" ", words.Skip(2)) : null);
                     break;
+                case "load":
+                    Application.LoadLevel(words[1]);
+                    Frame();
+                    break;
                 case "tap":
                     Input.mousePosition = Centre(words[1]);
                     Input.mouseDown = true;
