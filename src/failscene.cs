@@ -224,7 +224,7 @@ public class failscene : MonoBehaviour {
 		else if(PlayerPrefs.GetInt("currentlevel")==30)
 		{
 			Debug.Log("level30" + PlayerPrefs.GetInt("currentLevel"));
-			StaticVariables._loadScene="MyLevel0";
+			StaticVariables._loadScene="MyLevel01";
 			Application.LoadLevel("LoadingScene");
 			
 		}

@@ -124,7 +124,7 @@ public class RuleTests : HostTest
     [Fact]
     public void FailRetryMapsLevelsToTheirScenes()
     {
-        foreach (var (level, scene) in new[] { (1, "MyLevel00"), (6, "MyLevel00"), (12, "MyLevel00"), (50, "MyLevel04") })
+        foreach (var (level, scene) in new[] { (1, "MyLevel00"), (6, "MyLevel00"), (12, "MyLevel00"), (30, "MyLevel01"), (50, "MyLevel04") })
         {
             PlayerPrefs.SetInt("currentlevel", level);
             Assert.Equal(new[] { "Fail", "LoadingScene", scene }, Opened(Run("Fail", "click failscene.Retry", "wait 1.1")));
