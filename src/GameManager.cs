@@ -274,14 +274,14 @@ void Start ()
 	void Update () 
 	{
 		ScoreHUD.text = (PlayerPrefs.GetInt ("LevelScore")).ToString ();
-		// LevelCompleted is never set true in this class, so while the target is met every frame
-		// schedules another FinishLevel one second out; the scene change ends the repeats.
+		// LevelCompleted is set once the target is met, so FinishLevel is scheduled only once.
 		if (TargetsFinished >= LevelTarget && !TimeManager.LevelFailed && !LevelCompleted) {
 			Debug.Log ("win...");	
 			if (!_winMusic.isPlaying) {
 				_winMusic.Play ();		
 			}
 			Invoke ("FinishLevel", 1f);
+			LevelCompleted = true;
 			Debug.Log ("Level Complete");
 			}
 
@@ -380,8 +380,7 @@ void Start ()
 			else if (PlayerPrefs.GetInt ("LevelScore") >= 3000) {
 				PlayerPrefs.SetInt(SharkGameEnum._inGameCash,(PlayerPrefs.GetInt(SharkGameEnum._inGameCash)+1000));
 			}
-			// checkAdd makes the ad call fire once per scene load even though win handling
-			// repeats.
+			// checkAdd makes the ad call fire once per scene load.
 			if (!checkAdd) {
 				checkAdd = true;
 				Invoke ("LevelCompletedADD", 3f);

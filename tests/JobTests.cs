@@ -166,6 +166,8 @@ public class JobTests : HostTest
         Assert.Equal(2, PlayerPrefs.GetInt(SharkGameEnum._islandUnlocked));
         Assert.Equal(250, PlayerPrefs.GetInt(SharkGameEnum._inGameCash));
         Assert.Contains(PlayerPrefs.GetInt("TotalScore"), new[] { 240, 250 });
+        Run("Level1", "trigger EnemyMale", "trigger EnemyFeMale", "wait 0.08", "key Escape", "wait 1", "key Escape", "wait 1.1");
+        Assert.Equal(500, PlayerPrefs.GetInt(SharkGameEnum._inGameCash));
     }
 
     [Fact]
