@@ -188,7 +188,7 @@ public class Controller : MonoBehaviour
 		
         // Jumping stays true until ResetJump runs 2 s later, which blocks a second jump in
         // mid-air.
-        if (Input.GetKeyDown(KeyCode.Space) && Jumping == false)
+        if (Input.GetKeyDown(KeyCode.Space) && Jumping == false && Time.timeScale > 0)
         {
             Jumping = true;
 					
@@ -259,13 +259,12 @@ public class Controller : MonoBehaviour
             iTween.Stop(ScorePop.gameObject);
 			
         }
-        // Health drops by a fixed amount per frame, so the rate depends on frame rate: 60 fps
-        // drains 15 per second, emptying 100 in about 6.7 s.
+        // Health drops by 15 per second of scaled time, emptying 100 in about 6.7 s.
         if (onGround == true)
         {
             if (Health > 0)
             {
-                Health -= 0.25f;
+                Health -= 15f * Time.deltaTime;
 				
             }
         }
@@ -437,6 +436,7 @@ public class Controller : MonoBehaviour
             ObjBody.rigidbody.AddForce(new Vector3(MoveDir.x, MoveDir.y + 10, MoveDir.z) * 50);
 
             PlayerPrefs.SetInt("LevelScore" ,PlayerPrefs.GetInt("LevelScore") + _scoreAdd);
+            CancelInvoke("ResetSCorePop");
             Invoke("ResetSCorePop",2.1f);
             // Retagging means an object scores once; the ObjNoScore check below runs in this same
             // call, so the first hit also takes that push and sound.
@@ -458,6 +458,7 @@ public class Controller : MonoBehaviour
             // The integer range gives a multiplier of 50 to 69.
             ObjBody.rigidbody.AddForce(new Vector3(MoveDir.x, MoveDir.y + 6, MoveDir.z) * Mathf.Round(Random.Range(50, 70)));
             PlayerPrefs.SetInt("LevelScore" ,PlayerPrefs.GetInt("LevelScore") + _scoreAdd1);
+            CancelInvoke("ResetSCorePop");
             Invoke("ResetSCorePop", 2.1f);
             ObjBody.gameObject.tag = "ObjNoScore";
         }

@@ -170,6 +170,14 @@ namespace UnityEngine
             invokes.Add(new Engine.Pending(methodName, Time.now + time, repeatRate));
         }
 
+        /// <summary>
+        /// Drops the pending calls of the named method.
+        /// </summary>
+        public void CancelInvoke(string methodName)
+        {
+            invokes.RemoveAll(pending => pending.name == methodName);
+        }
+
         public static void print(object message)
         {
             Debug.Log(message);
