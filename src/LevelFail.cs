@@ -29,7 +29,7 @@ public class LevelFail : MonoBehaviour {
 		iTween.MoveTo(Home.gameObject,iTween.Hash("x",0.25f, "y",0.32f,"time",0.1,"delay",0.1,"easetype","spring"));
 		// Retry arrives after the other widgets.
 		iTween.MoveTo(RetryButton.gameObject,iTween.Hash("x",0.48f, "y",0.35f,"time",0.1,"delay",0.4,"easetype","spring"));
-		Invoke ("showLevelCompleteAd", 2.5f);
+		Invoke ("showLevelFailAd", 2.5f);
 	}
 	#endregion
 	#region Update()
@@ -45,7 +45,6 @@ public class LevelFail : MonoBehaviour {
 				// Retry reloads the scene named from the stored "Level" key.
 				Application.LoadLevel ("Level" + PlayerPrefs.GetInt ("Level").ToString ());
 			}
-			int CurrentLevel = PlayerPrefs.GetInt("CurrentLevel");
 			if (Home.GetScreenRect ().Contains (Input.mousePosition)) {
 				Application.LoadLevel ("SharkMenu");
 			}
@@ -64,7 +63,7 @@ public class LevelFail : MonoBehaviour {
 
 
 	#endregion
-	void showLevelCompleteAd()
+	void showLevelFailAd()
 	{
 		GameConfigs.mee.ShowAd ();
 	}
