@@ -301,7 +301,6 @@ void Start ()
 		/// </summary>
 		void AssignCurrentLevel()
 		{
-			string currentScene = Application.loadedLevelName;
 			CurrentLevel = PlayerPrefs.GetInt ("currentlevel");
 			StaticVariables._currentLevel = CurrentLevel;
 			StaticVariables._nextLevel = CurrentLevel + 1;
@@ -327,8 +326,7 @@ void Start ()
 		/// </summary>
 		void OnGUI()
 		{
-		string TargetText = TargetsFinished.ToString() + "/" + LevelTarget.ToString();
-		CounterText.text = TargetText.ToString ();
+		CounterText.text = TargetsFinished.ToString() + "/" + LevelTarget.ToString();
 		}
 		#endregion GUI Update
 
