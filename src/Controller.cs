@@ -451,13 +451,13 @@ public class Controller : MonoBehaviour
             ScorePopColor.a = 1;
             ScorePop.text = string.Empty;
             ScorePop.transform.position = new Vector2(0.5f,0.4f);
-            int _scoreAdd1;
-            _scoreAdd1 = 10 * Mathf.RoundToInt(Random.Range(1, 4));
+            int _scoreAdd;
+            _scoreAdd = 10 * Mathf.RoundToInt(Random.Range(1, 4));
 
-            ScorePop.text = "+" + _scoreAdd1.ToString();
+            ScorePop.text = "+" + _scoreAdd.ToString();
             // The integer range gives a multiplier of 50 to 69.
             ObjBody.rigidbody.AddForce(new Vector3(MoveDir.x, MoveDir.y + 6, MoveDir.z) * Mathf.Round(Random.Range(50, 70)));
-            PlayerPrefs.SetInt("LevelScore" ,PlayerPrefs.GetInt("LevelScore") + _scoreAdd1);
+            PlayerPrefs.SetInt("LevelScore" ,PlayerPrefs.GetInt("LevelScore") + _scoreAdd);
             CancelInvoke("ResetSCorePop");
             Invoke("ResetSCorePop", 2.1f);
             ObjBody.gameObject.tag = "ObjNoScore";
@@ -505,10 +505,10 @@ public class Controller : MonoBehaviour
 
     }
 
-    void OnTriggerStay(Collider Top1)
+    void OnTriggerStay(Collider other)
     {
         // The flag is static and shared by every Controller.
-        if (Top1.gameObject.tag == "WaterTop" && StillInWater != true)
+        if (other.gameObject.tag == "WaterTop" && StillInWater != true)
         {
             StillInWater = true;
 
@@ -517,9 +517,9 @@ public class Controller : MonoBehaviour
         }
 
     }
-    void OnTriggerExit(Collider Top2)
+    void OnTriggerExit(Collider other)
     {
-        if (Top2.gameObject.tag == "WaterTop" && StillInWater != false)
+        if (other.gameObject.tag == "WaterTop" && StillInWater != false)
         {
 
             StillInWater = false;
@@ -529,9 +529,9 @@ public class Controller : MonoBehaviour
 
         }
     }
-    void OnTriggerEnter(Collider Top3)
+    void OnTriggerEnter(Collider other)
     {
-        if (Top3.gameObject.tag == "WaterTop")
+        if (other.gameObject.tag == "WaterTop")
         {
             // The splash sound plays only when falling faster than 0.9 units per second.
             if (GetComponent<Rigidbody>().velocity.y < -0.9f)
@@ -591,7 +591,7 @@ public class Controller : MonoBehaviour
     /// </summary>
     void GuiTextureSizer(GUITexture GUITextureName)
     {
-        if (GUITextureName.GetComponent<GUITexture>().texture != null)
+        if (GUITextureName.texture != null)
         {
             GUITextureName.pixelInset = new Rect(0,0,
 			                                     Screen.width * (GUITextureName.texture.width / GUIPageWidth),
