@@ -35,7 +35,7 @@ public class Loading : MonoBehaviour {
 		LoaderIndex = 1;
 		// Frame changes every 0.4 seconds; the first call runs at once and shows frame 2.
 		InvokeRepeating ("UpdateLoader", 0f, 0.4f);
-		GuiTextureSizer(BG, 1280, 800);
+		GuiTextureSizer(BG, buildTexPageWidth, buildTexPageHeight);
 		GuiTextureSizer(Loader, 260.5f, 27.5f);
 		TimeGap = 0f;
 		TextIndex = 0;
